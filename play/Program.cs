@@ -4,6 +4,8 @@ using UnityEngine;
 
 // The start program: loads the scene named on the command line (Game by default) and runs a frame for
 // each line of standard input; a line's words are the keys held, and "*N" at its end repeats it N times.
+// A fixed seed makes a run repeat.
+UnityEngine.Random.InitState(1);
 Scenes.Register();
 Engine.Load(args.Length > 0 ? args[0] : "Game");
 string line;
