@@ -63,7 +63,7 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
             {
                 if (!r.owner || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-                else if (time >= r.due - 1e-6) { routines.Remove(r); Step(r.owner, r.body); }
+                else if (time >= r.due - 1e-6) { routines.Remove(r); Run(r.owner, r.body); }
             }
             foreach (var d in doomed.Where(d => time >= d.due - 1e-6).ToList())
             {
@@ -82,11 +82,11 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Scripts(List<GameObject> all) =>
-            all.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());
+            all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());
 
         static void Physics(List<GameObject> all)
         {
-            var live = all.Where(g => !g.destroyed && g.activeInHierarchy).ToList();
+            var live = all.Where(g => g.activeInHierarchy).ToList();
             foreach (var rb in live.SelectMany(g => g.components.OfType<Rigidbody2D>()))
             {
                 rb.transform.position += (Vector3)(rb.velocity * Time.deltaTime);
@@ -129,10 +129,8 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Error(e.InnerException, $"{b.GetType().Name}.{message}"); }
         }
 
-        internal static void Run(MonoBehaviour owner, IEnumerator body) => Step(owner, body);
-
         // Runs a coroutine up to its next yield and keeps it until that yield is due.
-        static void Step(MonoBehaviour owner, IEnumerator body)
+        internal static void Run(MonoBehaviour owner, IEnumerator body)
         {
             try
             {
