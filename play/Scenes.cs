@@ -19,9 +19,12 @@ public static class Scenes
     public static void Play(ICollection<string> words)
     {
         var menu = Engine.Live.Select(g => g.GetComponent<asdfdfnas>()).FirstOrDefault(m => m != null);
-        if (menu != null && words.Contains("restart")) menu.Restart();
-        if (menu != null && words.Contains("home")) menu.Home();
-        if (menu != null && words.Contains("quit")) menu.quitt();
+        if (menu != null)
+        {
+            if (words.Contains("restart")) menu.Restart();
+            if (words.Contains("home")) menu.Home();
+            if (words.Contains("quit")) menu.quitt();
+        }
         Engine.Frame(words.ToArray());
     }
 

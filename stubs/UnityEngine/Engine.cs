@@ -27,6 +27,7 @@ namespace UnityEngine
 
         // The objects in the scene: not destroyed, not a prefab nor part of one.
         public static IEnumerable<GameObject> Live => objects.Where(g => !g.destroyed && !g.root.prefab);
+        internal static IEnumerable<GameObject> Active => Live.Where(g => g.activeInHierarchy);
 
         public static GameObject Prefab(string name) => new GameObject(name) { prefab = true };
 

@@ -111,7 +111,7 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
         public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            Engine.Live.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+            Engine.Active.Where(g => g.tag == tag).ToArray();
     }
 
     public class Component : Object

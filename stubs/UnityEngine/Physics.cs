@@ -33,7 +33,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = -1) =>
-            Engine.Live.Where(g => g.activeInHierarchy && (layerMask & 1 << g.layer) != 0)
+            Engine.Active.Where(g => (layerMask & 1 << g.layer) != 0)
                 .SelectMany(g => g.components.OfType<Collider2D>())
                 .Where(c => c.enabled && c.Meets(point, radius)).ToArray();
 
