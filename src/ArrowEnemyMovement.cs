@@ -33,8 +33,9 @@ public class ArrowEnemyMovement : MonoBehaviour
         // which MoveTowards gives.
         if (tempPos - transform.position != new Vector3(0 ,0 ,0)) 
         {
-            // The side test uses the target's live position but the move uses the saved one.
-            if (transform.position.x - colliders[rand].transform.position.x > 0)
+            // The side test uses the target's live position (the saved one once the target is
+            // gone) but the move uses the saved one.
+            if (transform.position.x - (colliders[rand] ? colliders[rand].transform.position : tempPos).x > 0)
             {
                 transform.position = Vector2.MoveTowards(transform.position, tempPos, speed * Time.deltaTime);
                 // The direction is reversed and the sprite flipped so a leftward flight still

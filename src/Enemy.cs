@@ -105,8 +105,8 @@ public class Enemy : MonoBehaviour
     }
 
     /// <summary>
-    /// The collider and this script are turned off at once so no more hits or moves happen during
-    /// the 1.5 second delay before removal.
+    /// The collider and this script are turned off and the aim coroutine stopped at once so no more
+    /// hits, shots or moves happen during the 1.5 second delay before removal.
     /// </summary>
     void Die()
     {
@@ -114,6 +114,7 @@ public class Enemy : MonoBehaviour
         canbar.SetActive(false);
         GetComponent<Collider2D>().enabled = false;
         this.enabled = false;
+        StopAllCoroutines();
         Destroy(this.gameObject, 1.5f);
     }
 

@@ -27,8 +27,8 @@ public class FireballMovement : MonoBehaviour
     void Update()
     {
         // Unity's destroyed-object check makes this false once the target dies, so the fireball
-        // removes itself rather than stopping.
-        if (colliders[rand])
+        // removes itself rather than stopping; so it does when no enemy was within reach at spawn.
+        if (colliders.Length > 0 && colliders[rand])
         {
             transform.position = Vector2.MoveTowards(transform.position, colliders[rand].transform.position, speed * Time.deltaTime);
             transform.right = colliders[rand].transform.position - transform.position;

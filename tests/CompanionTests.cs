@@ -76,6 +76,18 @@ public class CompanionTests
     }
 
     [Fact]
+    public void AFireballWithNoEnemyInReachGoes()
+    {
+        Play.Load("Game", "Archer", "Healer");
+        Play.Put("Enemy1", 7, -1);
+        Play.Frames(1);
+        Play.Get<fireball>("Wizard").ofof();
+        Play.Put("Enemy1", 30, 0);
+        Play.Frames(15);
+        Assert.Equal(1, Play.Count("Fireball(Clone) destroyed"));
+    }
+
+    [Fact]
     public void J13_TheHealerHealsAHurtKnightAndFacesHim()
     {
         Play.Load("Game", "Enemy1", "Enemy2");

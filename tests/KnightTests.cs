@@ -127,6 +127,20 @@ public class KnightTests
     }
 
     [Fact]
+    public void ADeadEnemyNeitherStrikesNorShoots()
+    {
+        Play.Load("Game", Companions);
+        Play.Put("Enemy1", 0.9f, 0);
+        Play.Put("Enemy2", 4, 0);
+        Play.Frames(1);
+        foreach (var name in new[] { "Enemy1", "Enemy2" })
+            Play.Get<Enemy>(name).TakeDamage(100, Play.Find(name).transform.position);
+        Play.Frames(70);
+        Assert.Equal(100, Play.Get<hareket>("Knight").currentHealth);
+        Assert.Equal(0, Play.Count("EnemyArrow(Clone) made"));
+    }
+
+    [Fact]
     public void J9_TheEnemyArrowHurtsTheKnightOrGoesAfterFiveSeconds()
     {
         Play.Load("Game", Companions);

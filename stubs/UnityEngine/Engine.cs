@@ -64,7 +64,7 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
             {
                 if (!r.owner || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-                else if (time >= r.due - 1e-6) { routines.Remove(r); Run(r.owner, r.body); }
+                else if (time >= r.due - 1e-6 && routines.Remove(r)) Run(r.owner, r.body);
             }
             foreach (var d in doomed.Where(d => time >= d.due - 1e-6).ToList())
             {
@@ -81,6 +81,8 @@ namespace UnityEngine
             time += Time.deltaTime;
             last = held;
         }
+
+        internal static void Stop(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         static IEnumerable<MonoBehaviour> Scripts(List<GameObject> all) =>
             all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToList());

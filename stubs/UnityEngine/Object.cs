@@ -154,6 +154,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
+        public void StopAllCoroutines() => Engine.Stop(this);
         public void Invoke(string methodName, float time) => StartCoroutine(Later(methodName, time));
         public static void print(object message) => Debug.Log(message);
 
