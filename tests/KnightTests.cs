@@ -134,8 +134,10 @@ public class KnightTests
         Play.Put("Enemy2", 4, 0);
         Play.Frames(1);
         foreach (var name in new[] { "Enemy1", "Enemy2" })
+        {
             Play.Get<Enemy>(name).TakeDamage(100, Play.Find(name).transform.position);
-        Play.Frames(70);
+            Play.Frames(80);
+        }
         Assert.Equal(100, Play.Get<hareket>("Knight").currentHealth);
         Assert.Equal(0, Play.Count("EnemyArrow(Clone) made"));
     }
