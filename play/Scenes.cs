@@ -18,7 +18,7 @@ public static class Scenes
     // One frame: the words are the keys held; restart, home and quit press the menu's buttons.
     public static void Play(ICollection<string> words)
     {
-        var menu = Engine.Live.Select(g => g.GetComponent<asdfdfnas>()).FirstOrDefault(m => m != null);
+        var menu = Engine.Live.Select(g => g.GetComponent<Menu>()).FirstOrDefault(m => m != null);
         if (menu != null)
         {
             if (words.Contains("restart")) menu.Restart();
@@ -238,7 +238,7 @@ public static class Scenes
     {
         var menu = Make("Menu", 0, 5);
         menu.AddComponent<AudioSource>();
-        menu.AddComponent<asdfdfnas>();
+        menu.AddComponent<Menu>();
     }
 
     static GameObject Make(string name, float x, float y, GameObject parent = null)
