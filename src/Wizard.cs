@@ -49,7 +49,7 @@ public class Wizard : MonoBehaviour
             int rand = Random.Range(1, 4);
             if (rand > 1)
             {
-                fireballscript.ofof();
+                fireballscript.Shoot();
             }
             else
             {

@@ -30,7 +30,7 @@ public class fireball : MonoBehaviour
     /// Called by Wizard; fires only if an enemy is within 10 units and no object tagged Fireball
     /// exists, so one fireball at a time.
     /// </summary>
-    public void ofof()
+    public void Shoot()
     {
         StartCoroutine(Attack());
     }
@@ -51,8 +51,8 @@ public class fireball : MonoBehaviour
     }
     private bool EnemyDetection()
     {
-        Collider2D[] player = Physics2D.OverlapCircleAll(transform.position, 10 , enemyLayers);
-        if (player.Length > 0)
+        Collider2D[] enemies = Physics2D.OverlapCircleAll(transform.position, 10 , enemyLayers);
+        if (enemies.Length > 0)
             return true;
 
         return false;

@@ -67,9 +67,9 @@ public class CompanionTests
         Play.Put("Enemy1", 7, -1);
         Play.Frames(1);
         var wizard = Play.Get<fireball>("Wizard");
-        wizard.ofof();
+        wizard.Shoot();
         Play.Frames(15);
-        wizard.ofof();
+        wizard.Shoot();
         Play.Frames(15);
         Assert.Equal(1, Play.Count("wizardsprite fireball"));
         Assert.Equal(1, Play.Count("Fireball(Clone) made"));
@@ -81,7 +81,7 @@ public class CompanionTests
         Play.Load("Game", "Archer", "Healer");
         Play.Put("Enemy1", 7, -1);
         Play.Frames(1);
-        Play.Get<fireball>("Wizard").ofof();
+        Play.Get<fireball>("Wizard").Shoot();
         Play.Put("Enemy1", 30, 0);
         Play.Frames(15);
         Assert.Equal(1, Play.Count("Fireball(Clone) destroyed"));
