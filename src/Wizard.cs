@@ -11,7 +11,7 @@ public class Wizard : MonoBehaviour
     float zaman; 
     public float areacooldown,area; 
     private string ENEMY_TAG = "enemy";
-    float starti;
+    float nearestDistance;
     public int attackDamage;
     Vector3 tempmag;
     private fireball fireballscript;
@@ -22,7 +22,7 @@ public class Wizard : MonoBehaviour
     {
         zaman = 0;
         // Large start value so the first enemy found counts as nearest.
-        starti = 1000000;
+        nearestDistance = 1000000;
         fireballscript = GetComponent<fireball>();
     }
 
@@ -30,16 +30,16 @@ public class Wizard : MonoBehaviour
     void Update()
     {
         zaman+= Time.deltaTime;
-        enemies = GameObject.FindGameObjectsWithTag("enemy");
-        foreach (GameObject gameObjet in enemies)
+        enemies = GameObject.FindGameObjectsWithTag(ENEMY_TAG);
+        foreach (GameObject enemy in enemies)
         {
-             tempmag = transform.position - gameObjet.transform.position;
-            // starti is only reset after an attack, so between attacks the target moves only to
-            // enemies closer than the best distance so far.
-            if (tempmag.magnitude < starti) 
+             tempmag = transform.position - enemy.transform.position;
+            // nearestDistance is only reset after an attack, so between attacks the target moves only
+            // to enemies closer than the best distance so far.
+            if (tempmag.magnitude < nearestDistance) 
             {
-                starti = tempmag.magnitude;
-                 tempPos = gameObjet.transform.position;
+                nearestDistance = tempmag.magnitude;
+                 tempPos = enemy.transform.position;
                 areasprite.transform.position = tempPos;
             }
 
@@ -56,7 +56,7 @@ public class Wizard : MonoBehaviour
                  AreaAttack();
 
             }
-              starti = 10000;
+              nearestDistance = 10000;
               zaman = 0;
           }
     }
