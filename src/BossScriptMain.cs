@@ -22,7 +22,7 @@ public class BossScriptMain : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Distance = PLayerRange();
+        Distance = PlayerRange();
 
 
         // Within 12 spawning is on; 1 to 3 sets BossScript, above 4 the volleys, and gaps keep the
@@ -67,7 +67,7 @@ public class BossScriptMain : MonoBehaviour
         StartCoroutine(SpawnEnemy());
     }
 
-    float PLayerRange()
+    float PlayerRange()
     {
         // With no player the distance reads 0, so only spawning stays on.
         if (Player)
