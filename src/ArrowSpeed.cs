@@ -35,7 +35,7 @@ public class ArrowSpeed : MonoBehaviour
       //bulunan etiketi "enemy" düşmanların dizi olarak sıraya konmuş halini
       // alıyoruz
 
-      rand = Random.Range(0, 3);//0 ile 3 arasında rastgele bir sayı seç.
+      rand = Random.Range(0, noEnemies);//0 ile 3 arasında rastgele bir sayı seç.
       if(enemies.Length == 0)
       {
           Destroy(gameObject);

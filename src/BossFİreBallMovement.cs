@@ -15,7 +15,7 @@ public class BossFİreBallMovement : MonoBehaviour
     private void Start()
     {
      
-        player = GameObject.FindWithTag("Player");
+        player = GameObject.FindWithTag(PLAYER_TAG);
 
     }
     private void OnEnable()
