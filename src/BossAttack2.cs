@@ -32,8 +32,7 @@ public class BossAttack2 : MonoBehaviour
         // X is picked between the boss x and -2, in either order.
         float changedX = Random.Range(transform.position.x, -2f);
         float changedY = Random.Range(DOWN.transform.position.y, UP.transform.position.y);
-        var tempVector = new Vector3(changedX, changedY , 0);
-        spawnPoint.transform.position = tempVector;
+        spawnPoint.transform.position = new Vector3(changedX, changedY , 0);
         Instantiate(enemyType1, spawnPoint.transform.position, spawnPoint.transform.rotation);
         StartCoroutine(SpawnEnemies());
     }

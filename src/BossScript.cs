@@ -38,7 +38,7 @@ public class BossScript : MonoBehaviour
     {
 
         currentHealth -= damage;
-        canbar.transform.localScale = new Vector3((float)currentHealth / (float)maxHealth, 1, 0);
+        canbar.transform.localScale = new Vector3((float)currentHealth / maxHealth, 1, 0);
         if (currentHealth <= 0)
         {
             Die();

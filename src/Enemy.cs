@@ -89,7 +89,7 @@ public class Enemy : MonoBehaviour
         currentHealth -= damage;
         // The health bar width is the remaining fraction, e.g. 30 of 100 gives 0.3; it goes
         // negative once health drops below zero.
-        canbar.transform.localScale = new Vector3((float)currentHealth / (float)maxHealth, 1, 0);
+        canbar.transform.localScale = new Vector3((float)currentHealth / maxHealth, 1, 0);
         if (currentHealth <= 0)
         {
             Die();

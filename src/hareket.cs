@@ -181,7 +181,7 @@ public void cankontrol()
 {
     // The bar's width is the health fraction, for example 30 out of 100 gives 0.3, and a negative
     // health value gives a negative scale.
-    canbar.transform.localScale = new Vector3((float)(currentHealth)/maxHealth, 1f, 1f);
+    canbar.transform.localScale = new Vector3((float)currentHealth/maxHealth, 1f, 1f);
 }
     
 }
