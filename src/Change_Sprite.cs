@@ -13,9 +13,9 @@ public class Change_Sprite : MonoBehaviour
         // Each click hides all entries and shows the next, wrapping to index 0 after the last.
         if (Input.GetMouseButtonDown(0))
         {
-            foreach (GameObject Archer in Archers)
+            foreach (GameObject archer in Archers)
             {
-                Archer.SetActive(false);
+                archer.SetActive(false);
             }
             currentArcher++;
             if (currentArcher > Archers.Length-1)
